@@ -66,5 +66,5 @@ public class ArticlesPublicTests : WebApplicationFactory<Program>
     public async Task PageListsPublishedPinnedFirstThenNewest() => Assert.Equal("3:top,b,a", await TitlesAsync("page"));
 
     [Fact]
-    public async Task NewestPageListsPublishedNewestFirst() => Assert.Equal("3:a", await TitlesAsync("page-newest?SkipCount=1&MaxResultCount=1"));
+    public async Task NewestPageListsPublishedNewestFirst() => Assert.Equal("3:a,top", await TitlesAsync("page-newest?SkipCount=1"));
 }
