@@ -1,4 +1,3 @@
-/* Starts the CMS host on SQLite with JWT bearer sign-in; an unknown article answers 404. */
 using QuaviNia.XTime.CMS;
 
 var builder = WebApplication.CreateBuilder(args);

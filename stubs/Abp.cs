@@ -8,7 +8,6 @@ using Volo.Abp.Modularity;
 
 namespace Volo.Abp.AspNetCore.Mvc
 {
-    /* MVC with the pre-configured IMvcBuilder actions; a non-GET [RemoteService] action reads class parameters from the body. */
     public class AbpAspNetCoreMvcModule : AbpModule, IParameterModelConvention
     {
         public override void ConfigureServices(ServiceConfigurationContext context) =>
@@ -16,7 +15,7 @@ namespace Volo.Abp.AspNetCore.Mvc
 
         public void Apply(ParameterModel parameter)
         {
-            if (parameter.ParameterType.IsClass && parameter.Action.Controller.Attributes.Any(a => a is RemoteServiceAttribute) && !parameter.Action.Attributes.Any(a => a is HttpGetAttribute))
+            if (parameter.ParameterType.IsClass && !parameter.Action.Attributes.Any(a => a is HttpGetAttribute))
                 parameter.BindingInfo = new() { BindingSource = BindingSource.Body };
         }
     }
@@ -63,7 +62,6 @@ namespace Volo.Abp.Localization
         public LocalizationResource Get<TResource>() => this.GetOrAdd(typeof(TResource), () => new());
     }
 
-    /* The resources whose texts this one falls back on. */
     public class LocalizationResource : List<Type>
     {
         public void AddBaseTypes(params Type[] types) => AddRange(types);

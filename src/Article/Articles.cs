@@ -1,4 +1,3 @@
-/* The stored article, its EF Core context, and the lookup and paging of the article services. */
 namespace QuaviNia.XTime.CMS.Article;
 
 public class Articles
@@ -21,7 +20,7 @@ public class CMSDbContext(DbContextOptions<CMSDbContext> options) : DbContext(op
 public static class ArticlesQueryExtensions
 {
     public static async Task<Articles> GetArticleAsync(this IQueryable<Articles> articles, Guid id) =>
-        await articles.FirstOrDefaultAsync(a => a.Id == id) ?? throw new KeyNotFoundException($"No article {id}");
+        await articles.FirstOrDefaultAsync(a => a.Id == id) ?? throw new KeyNotFoundException();
 
     public static async Task<PagedResultDto<T>> ToPageAsync<T>(this IQueryable<Articles> articles, PagedResultRequestDto input) => new()
     {

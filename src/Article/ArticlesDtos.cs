@@ -1,4 +1,3 @@
-/* The article status and DTOs; the public DTOs are the admin ones under the public names. */
 namespace QuaviNia.XTime.CMS.Enum.Article
 {
     public enum ArticleStatus { Draft, Published }

@@ -1,4 +1,3 @@
-/* Public article service: only published articles are visible; any other id throws KeyNotFoundException. */
 using Volo.Abp.DependencyInjection;
 using QuaviNia.XTime.CMS.Article.Public.Dtos;
 

@@ -1,4 +1,3 @@
-/* Names the localization resource of the CMS texts. */
 namespace QuaviNia.XTime.CMS.Localization;
 
 public class CMSResource { }
