@@ -32,8 +32,7 @@ public class ArticlesAdminController : CMSController
     [Route("{id}")]
     public virtual async Task<ArticlesDto> GetAsync(Guid id)
     {
-        var result = await _articlesAdminAppService.GetAsync(id).ConfigureAwait(false);
-        return result;
+        return await _articlesAdminAppService.GetAsync(id).ConfigureAwait(false);
     }
 
     [HttpGet]
